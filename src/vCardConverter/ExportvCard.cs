@@ -634,11 +634,12 @@ namespace vCardConverter
                     else
                         m_PstDisplayName = pstfilename + "-" + DateTime.Now.ToString();
 
-                    // Taking out colons and spaces from the date text keeps characters that
-                    // Windows file names don't allow out of m_PstFileName. Other date separators,
-                    // such as '/', depend on the culture and are kept here.
+                    // Taking out colons, spaces and every other character that a file name can't
+                    // hold, such as the culture's date separator '/', keeps them out of
+                    // m_PstFileName.
                     m_PstDisplayName = m_PstDisplayName.Replace(":", "");
                     m_PstDisplayName = m_PstDisplayName.Replace(" ", "");
+                    m_PstDisplayName = FileNamePart(m_PstDisplayName);
                     m_PstFileName = m_path + @"\" + m_PstDisplayName + ".pst";
 
                     if (m_objAsession != null)
