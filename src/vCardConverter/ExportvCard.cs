@@ -190,6 +190,8 @@ namespace vCardConverter
             if (button1.Text == "Export")
             {
                 button1.Text = "Stop";
+                // The mode can't change while the worker reads it.
+                rbPst.Enabled = rbOL.Enabled = rbFile.Enabled = rbTEXT.Enabled = rbRTF.Enabled = rbHTML.Enabled = false;
                 BackgroundWorker bw = new BackgroundWorker();
                 bw.DoWork += new DoWorkEventHandler(ExportvCardTo);
                 bw.RunWorkerAsync();
@@ -225,7 +227,7 @@ namespace vCardConverter
                     {
                         m_objAsession.Logon(Type.Missing, Type.Missing, false, true, Type.Missing, false);
                     }
-                    catch (Exception ex) { }
+                    catch (Exception ex) { MessageBox.Show(ex.Message); }
                 }
             }
             // outlook export
@@ -235,7 +237,7 @@ namespace vCardConverter
                 {
                     objDestFolder = m_objAsession.GetFolderFromPath(m_path);
                 }
-                catch { }
+                catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
             else if (_prev == "PST")
             {
@@ -256,8 +258,8 @@ namespace vCardConverter
                 Directory.CreateDirectory(this.m_path);
             }
             // If the destination folder could not be resolved, objDestFolder stays null and no
-            // items are written. The progress bar is left as it was, and the run still reports
-            // "Finished Exporting".
+            // items are written. In Outlook mode the error is shown first. The progress bar is
+            // left as it was, and the run still reports "Finished Exporting".
             if (_prev == "PST" || _prev == "OL")
             {
                 if (objDestFolder != null)
@@ -344,6 +346,11 @@ namespace vCardConverter
                         }
                     }
                     catch { }
+                }
+                // Logging off closes the store, and with it the PST file.
+                if (m_objAsession.LoggedOn == true)
+                {
+                    m_objAsession.Logoff();
                 }
             }
             else if (_prev == "vCf" || _prev == "HTML" || _prev == "RTF")
@@ -543,7 +550,6 @@ namespace vCardConverter
                                 vIndex++;
                             }
                             filevalue += "\t" + vEmail + "\t";
-                            filevalue += "\t" + vEmail2 + "\t";
                             filevalue += "\t" + vEmail2 + "\t";
                             filevalue += "\t" + vcard.strHStreet + "\t";
                             filevalue += "\t" + vcard.strHCity + "\t";

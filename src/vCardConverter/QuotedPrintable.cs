@@ -34,7 +34,7 @@ namespace vCardConverter
 		{
 			if (textToEncode == null)	{ throw new ArgumentNullException(); }
 
-			// Each line then carries 75 characters plus the trailing "=", 76 in all.
+			// Each line then carries at most 75 characters plus the trailing "=", 76 in all.
 			return Encode(textToEncode, 75);
 		}
 
@@ -136,11 +136,18 @@ namespace vCardConverter
 			int cnt = 0;
 			foreach (char c in chArray)
 			{
+				// An escape is kept whole: when "=XX" would pass the line's end, the soft break
+				// comes before it.
+				if (c == '=' && cnt + 3 > crlfSoftBreak)
+				{
+					temp.AppendLine("=");
+					cnt = 0;
+				}
 				temp.Append(c);
 				cnt++;
 
 				// A "=" and a newline follow every crlfSoftBreak characters; with 75, 150
-				// characters give two lines, each ending in "=".
+				// characters without escapes give two lines, each ending in "=".
 				if (cnt == crlfSoftBreak)
 				{
 					// AppendLine uses Environment.NewLine, which is CRLF on Windows.
@@ -232,7 +239,8 @@ namespace vCardConverter
 				while ((line = reader.ReadLine()) != null)
 				{
 					// A trailing "=" marks a soft break: it is dropped and the next line joins
-					// this one. Other line breaks are not kept either.
+					// this one. Any other line break is a hard one and is kept, unless it ends
+					// the text.
 					if (line.EndsWith("="))
 					{
 						text.Append(line.Substring(0, line.Length - 1));
@@ -240,6 +248,10 @@ namespace vCardConverter
 					else
 					{
 						text.Append(line);
+						if (reader.Peek() != -1)
+						{
+							text.AppendLine();
+						}
 					}
 				}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -27,6 +28,16 @@ namespace vCardConverter.Tests
 			Assert.Equal("anna@acme.example", anna.Email);
 			Assert.Equal(EmailAddressType_enum.Internet | EmailAddressType_enum.Work, anna.EmailType);
 			Assert.Equal(PhoneNumberType_enum.Home | PhoneNumberType_enum.Fax, ((PhoneNumber)cards[1].PhoneNumbers.Cast<object>().Single()).NumberType);
+		}
+
+		[Fact]
+		public void QuotedPrintableBreaksBeforeAnEscapeAndKeepsHardLineBreaks()
+		{
+			string text = new string('a', 73) + "é";
+
+			Assert.Equal(new string('a', 73) + "=" + Environment.NewLine + "=C3=A9", QuotedPrintable.Encode(text));
+			Assert.Equal(text, QuotedPrintable.Decode(QuotedPrintable.Encode(text)));
+			Assert.Equal("one" + Environment.NewLine + "two", QuotedPrintable.Decode("one\r\ntwo"));
 		}
 
 		[Fact]

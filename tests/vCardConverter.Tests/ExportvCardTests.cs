@@ -73,7 +73,7 @@ namespace vCardConverter.Tests
 			string[] lines = File.ReadAllLines(Path.Combine(m_Folder, "vCardOutput.txt"));
 			Assert.Equal(3, lines.Length);
 			Assert.StartsWith("\tFull Name\t\t\t\t\tFirst Name\tM.I\tLast Name\t", lines[0]);
-			string[] order = { "SName", "strPFirst", "strPMiddle", "strPLast", "strPTitle", "strPNickname", "email1", "email2", "email2",
+			string[] order = { "SName", "strPFirst", "strPMiddle", "strPLast", "strPTitle", "strPNickname", "email1", "email2",
 				"strHStreet", "strHCity", "strHState", "strHCountry", "strHZipcode", "strHPhone", "strHFax", "strHMobile", "strHWebpage",
 				"strWStreet", "strWCity", "strWState", "strWZipcode", "strWCountry", "strWWebpage", "strWCompanyName", "strWJobtitle",
 				"strWDepartment", "strWPhone", "strWFax", "strWPager", "strNotes" };
