@@ -384,7 +384,7 @@ namespace vCardConverter
                         {
                             // HTML and text output first build a .msg in the temp folder, named
                             // only by counter, and SaveAs then writes the converted copy into
-                            // m_path. A temp name is reused by the next run at the same index.
+                            // m_path. The temp file is deleted once the copy is saved.
                             fpath = TempPath + "temp" + counter.ToString() + ".msg";
                             fsave = this.m_path + @"\" + baseName + "_" + counter.ToString() + ".html";
                             if (fsave.Length > 255)
@@ -476,6 +476,7 @@ namespace vCardConverter
                                     else if (_prev == "HTML")
                                     {
                                         newContact.SaveAs(fsave, rdoSaveAsType.olHTML);
+                                        File.Delete(fpath);
                                         newContact = null;
                                         myItem = null;
                                     }
@@ -484,6 +485,7 @@ namespace vCardConverter
                                         // The "RTF" mode saves as plain text with a .txt
                                         // extension. The mode name only picks this branch.
                                         newContact.SaveAs(fsave, rdoSaveAsType.olTXT);
+                                        File.Delete(fpath);
                                         newContact = null;
                                         myItem = null;
                                     }
