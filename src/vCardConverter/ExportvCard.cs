@@ -29,7 +29,7 @@ namespace vCardConverter
         private RadioButton rbTEXT;
         private RadioButton rbRTF;
         private RadioButton rbHTML;
-        private String _prev;
+        private String m_exportMode;
         private IContainer components = null;
         private List<vCardLinkList> _vCardAll;
         public List<vCardLinkList> vCardAll
@@ -41,7 +41,7 @@ namespace vCardConverter
         {
             // "PST" matches rbPst, which InitializeComponent checks by default. The mode therefore
             // agrees with the radio buttons before any CheckedChanged event fires.
-            _prev = "PST";
+            m_exportMode = "PST";
             InitializeComponent();
         }
 
@@ -70,7 +70,7 @@ namespace vCardConverter
         {
             if (rbOL.Checked == true)
             {
-                _prev = "OL";
+                m_exportMode = "OL";
                 btnBrowser.Enabled = false;
                 try
                 {
@@ -154,27 +154,27 @@ namespace vCardConverter
         {
             // Each radio handler sets the mode on every Checked change, both on and off. The
             // handler of the newly checked button fires last, so its mode is the one that stays.
-            _prev = "PST";
+            m_exportMode = "PST";
         }
 
         private void rbFile_CheckedChanged(object sender, EventArgs e)
         {
-            _prev = "vCf";
+            m_exportMode = "vCf";
         }
 
         private void rbTEXT_CheckedChanged(object sender, EventArgs e)
         {
-            _prev = "Text";
+            m_exportMode = "Text";
         }
 
         private void rbRTF_CheckedChanged(object sender, EventArgs e)
         {
-            _prev = "RTF";
+            m_exportMode = "RTF";
         }
 
         private void rbHTML_CheckedChanged(object sender, EventArgs e)
         {
-            _prev = "HTML";
+            m_exportMode = "HTML";
         }
 
         private void buttonok_Click(object sender, EventArgs e)
@@ -204,24 +204,24 @@ namespace vCardConverter
 
         /// <summary>
         /// Runs on a BackgroundWorker thread, so every touch of progressBar1 and button1 goes
-        /// through Invoke. _prev picks one of four branches: "PST" and "OL" write contact items
-        /// into a store folder; "vCf", "HTML" and "RTF" write one file per card; anything else,
-        /// including "Text", writes a single tab-separated listing. When it ends, button1 reads
-        /// "Close", and the next click on it closes the dialog.
+        /// through Invoke. m_exportMode picks one of four branches: "PST" and "OL" write contact
+        /// items into a store folder; "vCf", "HTML" and "RTF" write one file per card; anything
+        /// else, including "Text", writes a single tab-separated listing. When it ends, button1
+        /// reads "Close", and the next click on it closes the dialog.
         /// </summary>
         public void ExportvCardTo(object sender, DoWorkEventArgs doWorkEventArgs)
         {
             RDOFolder objDestFolder = null;
             // Only the two store modes need a Redemption session here. The file modes create their
             // own session for each card.
-            if (_prev == "PST" || _prev == "OL")
+            if (m_exportMode == "PST" || m_exportMode == "OL")
             {
                 m_objAsession = new RDOSessionClass();
-                if (_prev == "PST")
+                if (m_exportMode == "PST")
                 {
                     CreatePST("");
                 }
-                else if (_prev == "OL")
+                else if (m_exportMode == "OL")
                 {
                     try
                     {
@@ -231,7 +231,7 @@ namespace vCardConverter
                 }
             }
             // outlook export
-            if (_prev == "OL")
+            if (m_exportMode == "OL")
             {
                 try
                 {
@@ -239,7 +239,7 @@ namespace vCardConverter
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
-            else if (_prev == "PST")
+            else if (m_exportMode == "PST")
             {
                 try
                 {
@@ -251,7 +251,7 @@ namespace vCardConverter
                 }
                 catch { }
             }
-            else if (_prev == "vCf" || _prev == "Text" || _prev == "HTML" || _prev == "RTF")
+            else if (m_exportMode == "vCf" || m_exportMode == "Text" || m_exportMode == "HTML" || m_exportMode == "RTF")
             {
                 // Creates the output folder and any missing parent folders. If it already exists,
                 // nothing happens.
@@ -260,7 +260,7 @@ namespace vCardConverter
             // If the destination folder could not be resolved, objDestFolder stays null and no
             // items are written. In Outlook mode the error is shown first. The progress bar is
             // left as it was, and the run still reports "Finished Exporting".
-            if (_prev == "PST" || _prev == "OL")
+            if (m_exportMode == "PST" || m_exportMode == "OL")
             {
                 if (objDestFolder != null)
                 {
@@ -353,7 +353,7 @@ namespace vCardConverter
                     m_objAsession.Logoff();
                 }
             }
-            else if (_prev == "vCf" || _prev == "HTML" || _prev == "RTF")
+            else if (m_exportMode == "vCf" || m_exportMode == "HTML" || m_exportMode == "RTF")
             {
                 try
                 {
@@ -369,7 +369,7 @@ namespace vCardConverter
                         // same or an empty base name; for example, two unnamed cards give "_0.msg"
                         // and "_1.msg".
                         string baseName = FileNamePart(vcard.strPFirst + vcard.strPLast);
-                        if (_prev == "vCf")
+                        if (m_exportMode == "vCf")
                         {
                             fpath = this.m_path + @"\" + baseName + "_" + counter.ToString() + ".msg";
                             // The 255-character check is made on the whole path. For a long name,
@@ -380,7 +380,7 @@ namespace vCardConverter
                                 fpath = this.m_path + @"\" + baseName.Substring(0, 25) + "_" + counter.ToString() + ".msg";
                             }
                         }
-                        else if (_prev == "HTML")
+                        else if (m_exportMode == "HTML")
                         {
                             // HTML and text output first build a .msg in the temp folder, named
                             // only by counter, and SaveAs then writes the converted copy into
@@ -392,7 +392,7 @@ namespace vCardConverter
                                 fsave = this.m_path + @"\" + baseName.Substring(0, 25) + "_" + counter.ToString() + ".html";
                             }
                         }
-                        else if (_prev == "RTF")
+                        else if (m_exportMode == "RTF")
                         {
                             fpath = TempPath + "temp" + counter.ToString() + ".msg";
                             fsave = this.m_path + @"\" + baseName + "_" + counter.ToString() + ".txt";
@@ -467,20 +467,20 @@ namespace vCardConverter
                                         }
                                         vIndex++;
                                     }
-                                    if (_prev == "vCf")
+                                    if (m_exportMode == "vCf")
                                     {
                                         newContact.Save();
                                         newContact = null;
                                         myItem = null;
                                     }
-                                    else if (_prev == "HTML")
+                                    else if (m_exportMode == "HTML")
                                     {
                                         newContact.SaveAs(fsave, rdoSaveAsType.olHTML);
                                         File.Delete(fpath);
                                         newContact = null;
                                         myItem = null;
                                     }
-                                    else if (_prev == "RTF")
+                                    else if (m_exportMode == "RTF")
                                     {
                                         // The "RTF" mode saves as plain text with a .txt
                                         // extension. The mode name only picks this branch.
@@ -627,15 +627,16 @@ namespace vCardConverter
         }
 
         /// <summary>
-        /// Only acts when _prev is "PST". It logs off any open session and then opens a new PST
-        /// file in m_path through the same session object. The file and display name come from the
-        /// current date and time, so repeated exports make separate files rather than reusing one.
+        /// Only acts when m_exportMode is "PST". It logs off any open session and then opens a new
+        /// PST file in m_path through the same session object. The file and display name come from
+        /// the current date and time, so repeated exports make separate files rather than reusing
+        /// one.
         /// </summary>
         public void CreatePST(string pstfilename)
         {
             try
             {
-                if (_prev == "PST")
+                if (m_exportMode == "PST")
                 {
                     if (pstfilename == "")
                         m_PstDisplayName = "NewPST-" + DateTime.Now.ToString();
