@@ -104,7 +104,7 @@ namespace vCardConverter
                                         // first "Contacts", then "\\Mailbox\Contacts".
                                         if (name == "IPM_SUBTREE" || name == "Public Stores")
                                         {
-                                            string name2 = ((IRDOFolder)f).Store.Name;
+                                            string name2 = f.Store.Name;
                                             if (i == 0)
                                             {
                                                 retVal = @"\" + @"\" + name2;
@@ -276,7 +276,7 @@ namespace vCardConverter
                             {
                                 try
                                 {
-                                    RDOMail myItem = (RDOMail)objDestFolder.Items.Add("IPM.Contact");
+                                    RDOMail myItem = objDestFolder.Items.Add("IPM.Contact");
                                     if (myItem != null)
                                     {
                                         RDOContactItem newContact = myItem as RDOContactItem;
@@ -693,7 +693,7 @@ namespace vCardConverter
                                 // currentpath starts empty, so the first pass adds directly under
                                 // the store root. For "a\b" the second pass adds "b" under
                                 // "\\store\a".
-                                RDOFolder folderObj = (RDOFolder)m_objAsession.GetFolderFromPath(@"\" + @"\" + storename + currentpath);
+                                RDOFolder folderObj = m_objAsession.GetFolderFromPath(@"\" + @"\" + storename + currentpath);
                                 if (folderObj != null)
                                 {
                                     folderObj.Folders.Add(sfolder, rdoDefaultFolders.olFolderContacts);

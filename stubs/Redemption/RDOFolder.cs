@@ -7,17 +7,9 @@ using System.IO;
 namespace Redemption
 {
 	/// <summary>
-	/// The folder interface, through which a folder gives its store.
-	/// </summary>
-	public interface IRDOFolder
-	{
-		RDOStore Store { get; }
-	}
-
-	/// <summary>
 	/// A folder of a store.
 	/// </summary>
-	public class RDOFolder : IRDOFolder
+	public class RDOFolder
 	{
 		internal RDOFolder(RDOStore store, RDOFolder parent, string name, string diskPath)
 		{
