@@ -17,8 +17,7 @@ namespace Startup
 			Application.EnableVisualStyles();
          // This must run before any control is created, so it comes before Form1.
          Application.SetCompatibleTextRenderingDefault(false);
-         Form1 form = new Form1();
-			Application.Run(form);
+			Application.Run(new Form1());
 		}
 	}
 }
