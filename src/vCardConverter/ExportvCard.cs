@@ -104,14 +104,14 @@ namespace vCardConverter
                                         // first "Contacts", then "\\Mailbox\Contacts".
                                         if (name == "IPM_SUBTREE" || name == "Public Stores")
                                         {
-                                            string name2 = f.Store.Name;
+                                            string storeName = f.Store.Name;
                                             if (i == 0)
                                             {
-                                                retVal = @"\" + @"\" + name2;
+                                                retVal = @"\\" + storeName;
                                             }
                                             else
                                             {
-                                                retVal = @"\" + @"\" + name2 + @"\" + retVal;
+                                                retVal = @"\\" + storeName + @"\" + retVal;
                                             }
                                         }
                                         else
@@ -246,8 +246,7 @@ namespace vCardConverter
                     String destfolder = "vcard";
                     // The PST branch always writes into a subfolder named "vcard" in the new
                     // store, and never into the store root.
-                    String srcfolder = createFolder(m_PstDisplayName, destfolder);
-                    objDestFolder = m_objAsession.GetFolderFromPath(srcfolder);
+                    objDestFolder = m_objAsession.GetFolderFromPath(createFolder(m_PstDisplayName, destfolder));
                 }
                 catch { }
             }
@@ -358,8 +357,7 @@ namespace vCardConverter
                 try
                 {
                     string fpath = "", fsave = "";
-                    string TempPath;
-                    TempPath = Path.GetTempPath();
+                    string TempPath = Path.GetTempPath();
                     int counter = 0;
                     this.progressBar1.Invoke((MethodInvoker)(() => this.progressBar1.Maximum = vCardAll.Count));
                     foreach (vCardLinkList vcard in vCardAll)
@@ -677,12 +675,12 @@ namespace vCardConverter
         public string createFolder(string storename, string folder_path)
         {
             string currentpath = "";
-            string retpath = @"\" + @"\" + storename + @"\" + folder_path;
+            string retpath = @"\\" + storename + @"\" + folder_path;
             if (m_objAsession!= null)
             {
                 if (m_objAsession.LoggedOn == true)
                 {
-                    RDOFolder rebasefolder = m_objAsession.GetFolderFromPath(@"\" + @"\" + storename);
+                    RDOFolder rebasefolder = m_objAsession.GetFolderFromPath(@"\\" + storename);
                     string[] fpath = folder_path.Split('\\');
                     foreach (string sfolder in fpath)
                     {
@@ -693,7 +691,7 @@ namespace vCardConverter
                                 // currentpath starts empty, so the first pass adds directly under
                                 // the store root. For "a\b" the second pass adds "b" under
                                 // "\\store\a".
-                                RDOFolder folderObj = m_objAsession.GetFolderFromPath(@"\" + @"\" + storename + currentpath);
+                                RDOFolder folderObj = m_objAsession.GetFolderFromPath(@"\\" + storename + currentpath);
                                 if (folderObj != null)
                                 {
                                     folderObj.Folders.Add(sfolder, rdoDefaultFolders.olFolderContacts);
